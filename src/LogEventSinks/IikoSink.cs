@@ -21,7 +21,7 @@ namespace Plugin.Extension.LogEventSinks
         public void Emit(LogEvent logEvent)
         {
             // A null format provider renders with the current culture.
-            var message = logEvent.RenderMessage(_formatProvider);
+            var message = logEvent.RenderMessage(_formatProvider ?? System.Globalization.CultureInfo.CurrentCulture);
 
             if (logEvent.Level == LogEventLevel.Error && logEvent.Exception != null)
             {
